@@ -7,6 +7,7 @@ namespace DordaNia.Entities.Enums
     {
         Administrator,
         Client,
-        DbAdmin
+        DbAdmin,
+        Affiliate
     }
 }
