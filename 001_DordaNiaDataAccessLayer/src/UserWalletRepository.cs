@@ -33,7 +33,7 @@ namespace DordaNia.DataAccessLayer
 
         public List<TblUserWallet> Get(TblUserAuth userAuth, Zentatia_Casino_AffiliateContext db)
         {
-            List<TblUserWallet> _userType = (from a in db.TblUserWallet
+            List<TblUserWallet> _userWalletList = (from a in db.TblUserWallet
                                              join b in db.TblWalletType on a.WalletTypeId equals b.Id
                                              where a.UserAuthId == userAuth.Id
                                              select new TblUserWallet
@@ -47,7 +47,7 @@ namespace DordaNia.DataAccessLayer
                                                  ModifiedOn = a.ModifiedOn,
                                                  WalletType=a.WalletType
                                                  }).ToList();
-            return _userType;
+            return _userWalletList;
         }
     }
 }
